@@ -59,7 +59,7 @@ public class Object {
 	public static Object Instantiate (Object original) {
 		var map = new Dictionary<object, object> ();
 		var g = ((GameObject)original).Clone (map);
-		foreach (var c in map.Values.OfType<Component> ().ToList ())
+		foreach (var c in map.Values.OfType<Component> ())
 			for (var t = c.GetType (); t != typeof (Component); t = t.BaseType)
 				foreach (var f in t.GetFields (Engine.All))
 					if (f.GetValue (c) is object v && map.TryGetValue (v, out var n)) f.SetValue (c, n);
