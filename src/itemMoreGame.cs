@@ -5,15 +5,15 @@ public class itemMoreGame : MonoBehaviour {
     public UnityEngine.UI.Image _img;
     public RectTransform _rect;
     public Animator _ani;
-    public void init(string _str,Sprite _spr,Vector2 size,Vector2 pos,Transform _trsPa){
+    public void init(string _package,Sprite _spr,Vector2 size,Vector2 pos,Transform _parent){
         _img.sprite = _spr;
-        urlMore = "https://play.google.com/store/apps/details?id=" + _str;
+        urlMore = "https://play.google.com/store/apps/details?id=" + _package;
         // A zero size or position leaves the prefab's own value.
         if (size!=Vector2.zero) {
             _rect.sizeDelta = size;
         }
-        this.transform.parent = _trsPa;
-        // Set after reparenting, so the position is relative to _trsPa.
+        this.transform.parent = _parent;
+        // Set after reparenting, so the position is relative to _parent.
         if (pos!=Vector2.zero) {
             _rect.localPosition = pos;
         }
