@@ -6,7 +6,7 @@ using static UnityEngine.Engine;
 // The engine's scene is static: one test at a time, each on a scene the example builds.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class ScriptTests {
 	const string Store = "open https://play.google.com/store/apps/details?id=com.example.";
 	static GameMangerControl gm;
 
